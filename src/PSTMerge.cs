@@ -9,7 +9,7 @@ using System.IO;
 using log4net.Config;
 using System.Configuration;
 using System.Windows.Forms;
-using PrinoVex.Gadgets;
+using SysTools.Gadgets;
 
 namespace MergeSplit
 {
@@ -215,7 +215,7 @@ namespace MergeSplit
                     }
                     catch
                     {
-                        PrinoVex.Gadgets.Util.ShowAlert("QUARENOR", "QUARENOR PST Magic", Path.GetFileName(p_strSourcePstPath) + " is Password Protected or Corrupt.", Choice.OK, IconType.ERROR);
+                        SysTools.Gadgets.Util.ShowAlert("QUARENOR", "QUARENOR PST Magic", Path.GetFileName(p_strSourcePstPath) + " is Password Protected or Corrupt.", Choice.OK, IconType.ERROR);
                         return;
                     }
                 }

@@ -106,10 +106,10 @@ namespace MergeSplit
             // panel2
             // 
             this.panel2.BackColor = System.Drawing.Color.Transparent;
+            this.panel2.Controls.Add(this.CenterDataTopPanel);
+            this.panel2.Controls.Add(this.BottomTableLayoutPanel);
             this.panel2.Controls.Add(this.TopPanel);
             this.panel2.Controls.Add(this.leftPanel);
-            this.panel2.Controls.Add(this.BottomTableLayoutPanel);
-            this.panel2.Controls.Add(this.CenterDataTopPanel);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel2.Location = new System.Drawing.Point(3, 82);
             this.panel2.Name = "panel2";

@@ -108,15 +108,19 @@ namespace MergeSplit
         internal void LogOff()
         {
             m_objRDOSession.Logoff();
-            if (m_objDestinationStore != null)
+            try
             {
-                Marshal.ReleaseComObject(m_objDestinationStore);
-            }
+                if (m_objDestinationStore != null)
+                {
+                    Marshal.ReleaseComObject(m_objDestinationStore);
+                }
 
-            if (m_objRDOSession != null)
-            {
-                Marshal.ReleaseComObject(m_objRDOSession);
+                if (m_objRDOSession != null)
+                {
+                    Marshal.ReleaseComObject(m_objRDOSession);
+                }
             }
+            catch { }
         }
 
         /// <summary>
@@ -763,7 +767,7 @@ namespace MergeSplit
         /// <param name="mailItem">Item to added</param>
         private void addItemToDestination(RDOFolder rdoDestFolder, RDOMail mailItem)
         {
-            if (!Util.IsFullVersion() && m_demoCnt > 50)
+            if (!Util.IsFullVersion() && m_demoCnt >= 50)
             {
                 return;
             }

@@ -240,6 +240,7 @@ namespace MergeSplit
             this.OpentoolStripBtn.Text = "Select PST";
             this.OpentoolStripBtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.OpentoolStripBtn.ToolTipText = "Select PST file from source mount point.";
+            this.OpentoolStripBtn.Click += new System.EventHandler(this.OpentoolStripBtn_Click);
             // 
             // toolStripSeparator2
             // 
@@ -891,8 +892,8 @@ namespace MergeSplit
             // mnuFileOpen
             // 
             this.mnuFileOpen.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem7,
-            this.mnuExit});
+            this.openMenuItem,
+            this.exitMenuItem});
             this.mnuFileOpen.ForeColor = System.Drawing.Color.Blue;
             this.mnuFileOpen.Name = "mnuFileOpen";
             this.mnuFileOpen.Size = new System.Drawing.Size(37, 20);
@@ -932,7 +933,7 @@ namespace MergeSplit
             // mnuContents
             // 
             this.mnuContents.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuAbout});
+            this.aboutMenuItem});
             this.mnuContents.ForeColor = System.Drawing.Color.Blue;
             this.mnuContents.Name = "mnuContents";
             this.mnuContents.Size = new System.Drawing.Size(49, 20);
@@ -951,6 +952,7 @@ namespace MergeSplit
             this.openMenuItem.Name = "openMenuItem";
             this.openMenuItem.Size = new System.Drawing.Size(107, 22);
             this.openMenuItem.Text = "&Open";
+            this.openMenuItem.Click += new System.EventHandler(this.openMenuItem_Click);
             // 
             // exitMenuItem
             // 
@@ -958,6 +960,7 @@ namespace MergeSplit
             this.exitMenuItem.Name = "exitMenuItem";
             this.exitMenuItem.Size = new System.Drawing.Size(107, 22);
             this.exitMenuItem.Text = "E&xit";
+            this.exitMenuItem.Click += new System.EventHandler(this.exitMenuItem_Click);
             // 
             // aboutMenuItem
             // 
@@ -965,6 +968,7 @@ namespace MergeSplit
             this.aboutMenuItem.Name = "aboutMenuItem";
             this.aboutMenuItem.Size = new System.Drawing.Size(115, 22);
             this.aboutMenuItem.Text = "&About";
+            this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
             // 
             // FrmMain
             // 

@@ -68,6 +68,14 @@ namespace MergeSplit
         public FrmMain()
         {
             InitializeComponent();
+            // The designer's year lists end at 2024; all four run on to the current year alike.
+            foreach (ComboBox yearList in new ComboBox[] { cbxInitialMinYear, cbxInitialMaxYear, cbxMinYear, cbxMaxYear })
+            {
+                for (int year = Convert.ToInt32(yearList.Items[yearList.Items.Count - 1]) + 1; year <= DateTime.Now.Year; year++)
+                {
+                    yearList.Items.Add(year.ToString());
+                }
+            }
             m_objCompareTable = new DataTable();
             m_MergeLock = new object();
             m_SplitLock = new object();
@@ -76,8 +84,8 @@ namespace MergeSplit
 
             this.cbxInitialMinYear.SelectedIndex = 0;
             // Items are strings, so SelectedItem must be given a string. A year that isn't in the
-            // list leaves the selection unchanged. With the current year 2024, this gives an
-            // initial maximum of 2019, a second minimum of 2020 and a maximum of 2024.
+            // list leaves the selection unchanged. With the current year 2026, this gives an
+            // initial maximum of 2021, a second minimum of 2022 and a maximum of 2026.
             this.cbxInitialMaxYear.SelectedItem = DateTime.Now.AddYears(-5).Year.ToString();
             // Setting the initial maximum has already raised its SelectedIndexChanged, which set
             // this same item. This line sets it again to the same value.
@@ -151,9 +159,10 @@ namespace MergeSplit
 
         /// <summary>
         /// This runs on the background worker and adds a single row for the chosen folder itself.
-        /// Its name is the last path segment, so D:\Archives\jsmith gives jsmith, and a path ending
-        /// in a backslash gives an empty name. The row counts only top-level .pst files. On failure
-        /// the table has columns but no rows, so Start refuses to run.
+        /// Its name is the last path segment, so D:\Archives\jsmith or /archives/jsmith gives
+        /// jsmith, and a path ending in a separator gives an empty name. The row counts only
+        /// top-level .pst files. On failure the table has columns but no rows, so Start refuses to
+        /// run.
         /// </summary>
         private void loadPST_DoWork(
               object sender, DoWorkEventArgs e)
@@ -182,7 +191,7 @@ namespace MergeSplit
                 string[] userPath = Directory.GetDirectories(baseUserPath, "*.*", SearchOption.TopDirectoryOnly);
                 DataRow row = m_UserFolders.NewRow();
                 string selectedMountPoint = baseUserPath;
-                var userName = selectedMountPoint.Split('\\');
+                var userName = selectedMountPoint.Split('\\', '/');
                 row[0] = userName[userName.Length - 1];
                 files = Directory.GetFiles(baseUserPath, "*.pst");
                 row[1] = files.Length;
@@ -949,8 +958,8 @@ namespace MergeSplit
 
 
             // Three rules for the year ranges: each range must run forward, and the initial range
-            // must end before the second one starts. For example, 1980–2019 followed by 2020–2024
-            // passes, but an initial maximum of 2020 with a second minimum of 2020 is rejected.
+            // must end before the second one starts. For example, 1980–2021 followed by 2022–2026
+            // passes, but an initial maximum of 2022 with a second minimum of 2022 is rejected.
             // The check runs even when splitting is off, and it comes before any control is
             // disabled, so a rejected start leaves the form editable.
             if (m_initialMinYear > m_initialMaxYear || m_minYear > m_maxYear || m_initialMaxYear >= m_minYear)
@@ -1108,11 +1117,11 @@ namespace MergeSplit
             try
             {
                 // This keeps the second range starting one year after the initial maximum. Index +
-                // 1 works only because every year list holds the same items, 1980 to 2024, in the
-                // same order. Picking 2024 asks for index 45, which is out of range; the exception
-                // is swallowed and the second minimum keeps its old value. The designer also wires
-                // the initial-minimum list to this handler, but it always reads the maximum list's
-                // index.
+                // 1 works only because every year list holds the same items, 1980 to the current
+                // year, in the same order. Picking the current year asks for an index past the end,
+                // which is out of range; the exception is swallowed and the second minimum keeps its
+                // old value. The designer also wires the initial-minimum list to this handler, but it
+                // always reads the maximum list's index.
                 cbxMinYear.SelectedIndex = cbxInitialMaxYear.SelectedIndex + 1;
             }
             catch

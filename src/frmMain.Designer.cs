@@ -372,6 +372,7 @@ namespace MergeSplit
             // chkOnlyMerge
             // 
             this.chkOnlyMerge.AutoSize = true;
+            this.chkOnlyMerge.Enabled = false;
             this.chkOnlyMerge.Font = new System.Drawing.Font("Verdana", 8.25F);
             this.chkOnlyMerge.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
             this.chkOnlyMerge.Location = new System.Drawing.Point(232, 30);

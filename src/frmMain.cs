@@ -151,8 +151,8 @@ namespace MergeSplit
               object sender, RunWorkerCompletedEventArgs e)
         {
             // RunWorkerCompleted is raised on the UI thread, so binding the grid here needs no
-            // marshalling.
-            userGrid.DataSource = m_UserFolders;
+            // marshalling. The grid shows a copy: the merge thread updates the table itself.
+            userGrid.DataSource = m_UserFolders.Copy();
             btnClose.Enabled = true;
             btnInitiate.Enabled = true;
         }
@@ -773,7 +773,11 @@ namespace MergeSplit
         private void refreshTimer_Tick(object sender, EventArgs e)
         {
             Application.DoEvents();
-            userGrid.DataSource = m_UserFolders;
+            // The update methods change the table under these locks, on the merge thread too.
+            lock (m_MergeLock) lock (m_SplitLock)
+            {
+                userGrid.DataSource = m_UserFolders.Copy();
+            }
             if (m_PSTDoneCount == m_UserFolders.Rows.Count)
             {
                 refreshTimer.Enabled = false;

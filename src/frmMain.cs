@@ -84,7 +84,7 @@ namespace MergeSplit
 
             this.cbxInitialMinYear.SelectedIndex = 0;
             // Items are strings, so SelectedItem must be given a string. A year that isn't in the
-            // list leaves the selection unchanged. With the current year 2026, this gives an
+            // list leaves the selection unchanged. In 2026, for example, this gives an
             // initial maximum of 2021, a second minimum of 2022 and a maximum of 2026.
             this.cbxInitialMaxYear.SelectedItem = DateTime.Now.AddYears(-5).Year.ToString();
             // Setting the initial maximum has already raised its SelectedIndexChanged, which set

@@ -237,7 +237,7 @@ namespace Redemption
     public class RDOItems : IEnumerable
     {
         private static readonly string[] s_itemClasses = { "IPM.Note", "IPM.Appointment", "IPM.Contact", "IPM.Task", "IPM.Activity", "IPM.StickyNote" };
-        private static readonly Regex s_condition = new Regex(@"^\s*(\w+)\s*(>=|<=|<>|=|>|<)\s*'([^']*)'\s*$");
+        private static readonly Regex s_condition = new Regex(@"^\s*(\w+)\s*(>=|<=)\s*'([^']*)'\s*$");
         private readonly FolderData m_folder;
         private readonly List<ItemData> m_restricted;
 
@@ -296,31 +296,13 @@ namespace Redemption
 
         private static bool meets(ItemData item, Match condition)
         {
-            string value = item.Get(condition.Groups[1].Value);
-            if (value == null)
+            if (item.Get(condition.Groups[1].Value) == null)
             {
                 return false;
             }
-            DateTime left, right;
-            int compared;
-            if (DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out left)
-                && DateTime.TryParse(condition.Groups[3].Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out right))
-            {
-                compared = left.CompareTo(right);
-            }
-            else
-            {
-                compared = String.Compare(value, condition.Groups[3].Value, StringComparison.OrdinalIgnoreCase);
-            }
-            switch (condition.Groups[2].Value)
-            {
-                case ">=": return compared >= 0;
-                case "<=": return compared <= 0;
-                case ">": return compared > 0;
-                case "<": return compared < 0;
-                case "<>": return compared != 0;
-                default: return compared == 0;
-            }
+            int compared = item.GetDate(condition.Groups[1].Value).CompareTo(
+                DateTime.Parse(condition.Groups[3].Value, CultureInfo.InvariantCulture));
+            return condition.Groups[2].Value == ">=" ? compared >= 0 : compared <= 0;
         }
     }
 

@@ -48,19 +48,19 @@ namespace MergeSplit.Tests
         }
 
         [Theory]
-        [InlineData(0, "IPM.Note", "Subject=Hi|SenderEmailAddress=a@example.com|ReceivedTime=2009-05-05T10:00:00|Body=One", "Body=Two")]
-        [InlineData(2, "IPM.Contact", "FullName=Anna Berg|Email1Address=anna@example.com|FileAs=Berg, Anna", "Email1Address=berg@example.com")]
-        [InlineData(2, "IPM.DistList", "DLName=Team|member=Anna|anna@example.com", "member=Anna|berg@example.com")]
-        [InlineData(3, "IPM.Task", "Subject=Expenses|Owner=John|Categories=Finance|StartDate=2019-06-01T00:00:00", "Owner=Anna")]
-        [InlineData(1, "IPM.Appointment", "Subject=Review|Location=Room 4|Start=2019-05-20T14:00:00", "Location=Room 7")]
-        [InlineData(5, "IPM.StickyNote", "Subject=Call the bank|ReceivedTime=2007-09-12T10:00:00", "Subject=Call the shop")]
-        [InlineData(4, "IPM.Activity", "Subject=Call|Type=Phone call|Start=2019-04-03T15:00:00", "Type=Meeting")]
+        [InlineData(0, "IPM.Note", "Subject=Hi;SenderEmailAddress=a@example.com;ReceivedTime=2009-05-05T10:00:00;Body=One", "Body=Two")]
+        [InlineData(2, "IPM.Contact", "FullName=Anna Berg;Email1Address=anna@example.com;FileAs=Berg, Anna", "Email1Address=berg@example.com")]
+        [InlineData(2, "IPM.DistList", "DLName=Team;member=Anna|anna@example.com", "member=Anna|berg@example.com")]
+        [InlineData(3, "IPM.Task", "Subject=Expenses;Owner=John;Categories=Finance;StartDate=2019-06-01T00:00:00", "Owner=Anna")]
+        [InlineData(1, "IPM.Appointment", "Subject=Review;Location=Room 4;Start=2019-05-20T14:00:00", "Location=Room 7")]
+        [InlineData(5, "IPM.StickyNote", "Subject=Call the bank;ReceivedTime=2007-09-12T10:00:00", "Subject=Call the shop")]
+        [InlineData(4, "IPM.Activity", "Subject=Call;Type=Phone call;Start=2019-04-03T15:00:00", "Type=Meeting")]
         public void EachKindIsADuplicateOnlyWhereItsComparedFieldsAllMatch(int folderType, string messageClass, string props, string changed)
         {
             using (Mount mount = new Mount())
             using (Window window = new Window())
             {
-                string[] same = props.Replace("|member=", "\nmember=").Replace("|", "\n").Replace("\nmember=Anna\n", "\nmember=Anna|").Split('\n');
+                string[] same = props.Split(';');
                 string key = changed.Substring(0, changed.IndexOf('=') + 1);
                 string[] other = same.Select(p => p.StartsWith(key) ? changed : p).ToArray();
                 Archive.Write(Path.Combine(mount.UserPath, "a.pst"), Archive.Folder("Box", folderType, Archive.Item(messageClass, same)));

@@ -38,12 +38,12 @@ namespace MergeSplit
                     if (!Convert.IsDBNull(dr[i]))
                     {
                         temp = dr[i].ToString();
-                        // The escapes %2F, %25 and %5C in cell text are written back as /, % and
-                        // \.
+                        // The escapes %2F, %5C and %25 in cell text are written back as /, \ and
+                        // %; %25 goes last, so "%255C" gives "%5C".
                         temp = temp.Replace("%2F", "/");
-                        temp = temp.Replace("%25", "%");
                         temp = temp.Replace("%5C", @"\");
-                        sw.Write(temp);
+                        temp = temp.Replace("%25", "%");
+                        sw.Write(quote(temp));
                     }
                     if (i < iColCount - 1)
                     {
@@ -53,6 +53,19 @@ namespace MergeSplit
                 sw.Write(sw.NewLine);
             }
             sw.Close();
+        }
+
+        /// <summary>
+        /// A field that holds a comma, quote or line break is written in quotes, its quotes
+        /// doubled, so "Smith, John" stays one field.
+        /// </summary>
+        internal static string quote(string field)
+        {
+            if (field.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return field;
+            }
+            return "\"" + field.Replace("\"", "\"\"") + "\"";
         }
 
         #endregion

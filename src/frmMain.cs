@@ -488,7 +488,7 @@ namespace MergeSplit
                     StreamWriter objrptsw;
                     objrptsw = new StreamWriter(destPath + "\\Report.csv", true);
                     string fileName = Path.GetFileNameWithoutExtension(mergePath);
-                    objrptsw.WriteLine(fileName + "," + Convert.ToString(m_iTotalFoldItemCnt));
+                    objrptsw.WriteLine(CSVMergeReport.quote(fileName) + "," + Convert.ToString(m_iTotalFoldItemCnt));
                     objrptsw.Close();
                     // The duplicate archive is recognised by its file name, so its total item
                     // count becomes the user's Duplicate# value.
@@ -837,7 +837,7 @@ namespace MergeSplit
                     {
                         fileCount += subFolder.Items.Count;
                         StreamWriter objrptsw = new StreamWriter(userPath + "\\" + userName + ".csv", true);
-                        objrptsw.WriteLine((subFolder as RDOFolder2).FolderPath + "," + Convert.ToString(subFolder.Items.Count));
+                        objrptsw.WriteLine(CSVMergeReport.quote((subFolder as RDOFolder2).FolderPath) + "," + Convert.ToString(subFolder.Items.Count));
                         objrptsw.Close();
                     }
                     if (subFolder.Folders.Count > 0)
@@ -1081,7 +1081,7 @@ namespace MergeSplit
             if (rdoFolder.Items.Count >= 0)
             {
 
-                sw.WriteLine(pstFileName + "," + rdoFolder.Name + "," + (rdoFolder as RDOFolder2).FolderPath + "," + rdoFolder.Items.Count);
+                sw.WriteLine(CSVMergeReport.quote(pstFileName) + "," + CSVMergeReport.quote(rdoFolder.Name) + "," + CSVMergeReport.quote((rdoFolder as RDOFolder2).FolderPath) + "," + rdoFolder.Items.Count);
             }
             if (rdoFolder.Folders.Count > 0)
             {

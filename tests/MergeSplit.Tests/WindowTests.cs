@@ -173,6 +173,8 @@ namespace MergeSplit.Tests
             using (Mount mount = twoArchives())
             using (Window window = new Window())
             {
+                string notes = Path.Combine(mount.UserPath, "Notes, old.pst");
+                Archive.Write(notes);
                 window.ChooseFolder(mount.UserPath);
                 window.Get<CheckBox>("SplitCheckBox").Checked = false;
                 start(window, "The Merge has been Completed Successfully.");
@@ -187,7 +189,9 @@ namespace MergeSplit.Tests
 
                 string[] lines = File.ReadAllLines(saved);
                 Assert.Equal("UserPath,UserName,PST File Path,Size in KB,Duration in MiliSec(s),Status,Date", lines[0]);
-                Assert.Equal(2, lines.Skip(1).Count(l => l.StartsWith(mount.UserPath + ",jsmith,") && l.Contains(",Done,")));
+                Assert.Equal(3, lines.Skip(1).Count(l => l.StartsWith(mount.UserPath + ",jsmith,") && l.Contains(",Done,")));
+                Assert.Contains(lines, l => l.StartsWith(mount.UserPath + ",jsmith,\"" + notes + "\","));
+                Assert.Contains("\"Notes, old\",0", File.ReadAllLines(mount.Output("Report.csv")));
             }
         }
 

@@ -231,6 +231,10 @@ namespace MergeSplit
                             startYear = mailItem.CreationTime.Year; endYear = mailItem.CreationTime.Year;
                         }
                     }
+                    else
+                    {
+                        startYear = mailItem.CreationTime.Year; endYear = mailItem.CreationTime.Year;
+                    }
                 }
                 
             }
@@ -269,6 +273,10 @@ namespace MergeSplit
                         {
                             startYear = mailItem.ReceivedTime.Year; endYear = mailItem.ReceivedTime.Year;
                         }
+                    }
+                    else
+                    {
+                        startYear = mailItem.ReceivedTime.Year; endYear = mailItem.ReceivedTime.Year;
                     }
                 }
                 

@@ -131,7 +131,9 @@ namespace MergeSplit.Tests
             using (Window window = new Window())
             {
                 Archive.Write(Path.Combine(mount.UserPath, "a.pst"), Archive.Folder("Inbox", 0,
-                    Archive.Mail("Old", "2005-06-10T11:30:00"), Archive.Mail("Recent", Year + "-01-16T08:00:00"), Archive.Mail("Ancient", "1975-03-01T08:00:00")));
+                    Archive.Mail("Old", "2005-06-10T11:30:00"), Archive.Mail("Recent", Year + "-01-16T08:00:00"), Archive.Mail("Ancient", "1975-03-01T08:00:00"),
+                    Archive.Mail("Postdated", (Year + 1) + "-01-16T08:00:00")),
+                    Archive.Folder("Calendar", 1, Archive.Item("IPM.Appointment", "Subject=Jubilee", "Start=" + (Year + 2) + "-05-20T14:00:00", "CreationTime=2019-05-20T14:00:00")));
                 string merged = merge(window, mount);
 
                 split(window, mount, merged, false);
@@ -140,6 +142,8 @@ namespace MergeSplit.Tests
                 Assert.Equal("Old", Archive.Subject(Archive.Items(mount.Output("Archiv_ 1980-" + (Year - 5) + ".pst"), "Inbox").Single()));
                 Assert.Equal("Recent", Archive.Subject(Archive.Items(mount.Output("Archiv_ " + Year + ".pst"), "Inbox").Single()));
                 Assert.Equal("Ancient", Archive.Subject(Archive.Items(mount.Output("Archiv_ 1980-2006.pst"), "Inbox").Single()));
+                Assert.Equal("Postdated", Archive.Subject(Archive.Items(mount.Output("Archiv_ " + (Year + 1) + ".pst"), "Inbox").Single()));
+                Assert.Equal("Jubilee", Archive.Subject(Archive.Items(mount.Output("Archiv_ 2019.pst"), "Calendar").Single()));
             }
         }
     }

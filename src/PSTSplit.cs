@@ -378,7 +378,6 @@ namespace MergeSplit
                     Application.DoEvents();
                     try
                     {
-                        m_savePath = m_savePath.Remove(m_savePath.Length - 5);
                         System.IO.Directory.Delete(m_savePath);
                     }
                     catch

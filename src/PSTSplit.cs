@@ -595,7 +595,10 @@ namespace MergeSplit
                                                             item.Delete(redDeleteFlags.dfSoftDelete);
                                                         }
                                                 }
-                                                catch { }
+                                                catch (Exception saveEx)
+                                                {
+                                                    m_objLogFile.Error(saveEx.Message);
+                                                }
                                             }
                                             else if (!strMoveFiles.Contains(item.MessageClass))
                                             {
@@ -618,7 +621,10 @@ namespace MergeSplit
                                                             item.Delete(redDeleteFlags.dfSoftDelete);
                                                         }
                                                     }
-                                                    catch { }
+                                                    catch (Exception saveEx)
+                                                    {
+                                                        m_objLogFile.Error(saveEx.Message);
+                                                    }
 
                                                 }
                                             }

@@ -199,14 +199,8 @@ namespace MergeSplit
                         m_objCompareTable.Rows.Add(folderName, folderPath, objFolder.Items.Count);
                     if (objFolder.Folders.Count > 0)
                     {
-                        // Folders is indexed from 1, so the loop runs from 1 to Count.
-                        for (int i = 1; i <= objFolder.Folders.Count; i++)
-                        {
-                            RDOFolder rootFolder;
-
-                            rootFolder = objFolder.Folders[i];
-                            addCompareTableColumns(rootFolder,ref m_objCompareTable);
-                        }
+                        // The call adds objFolder's subfolders, then theirs.
+                        addCompareTableColumns(objFolder,ref m_objCompareTable);
                         if (objFolder != null)
                         {
                             // Released only after its subfolders are walked, and only when it has

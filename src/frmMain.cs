@@ -104,7 +104,6 @@ namespace MergeSplit
                 // double buffering, which reduces flicker while the grid is rebound every second.
                 CreateParams cp = base.CreateParams;
                 cp.ExStyle |= 0x02000000;   // Turn on WS_EX_COMPOSITED
-                cp.ExStyle |= 0x00080000;   // Turn on WS_EX_LAYERED
                 return cp;
             }
         }

@@ -389,8 +389,9 @@ namespace MergeSplit
                     SplitPST(userPath, userName, finalMergePath);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_LogFile.Error(DateTime.Now.ToString() + "    " + "FrmMain    ->  mergeNSplit    ->  " + ex.StackTrace + Environment.NewLine + ex.Message);
             }
             finally
             {

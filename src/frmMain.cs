@@ -736,7 +736,11 @@ namespace MergeSplit
             catch (System.Exception ex)
             {
                 m_LogFile.Error(DateTime.Now.ToString() + "    " + "PSTMerge    ->  mergePst    ->  " + ex.StackTrace + Environment.NewLine + ex.Message);
-                pstMergeObject.LogOff();
+                if (pstMergeObject != null)
+                {
+                    pstMergeObject.DuplicateLogOff();
+                    pstMergeObject.LogOff();
+                }
             }
             finally
             {

@@ -1064,14 +1064,29 @@ namespace MergeSplit
             foreach (string pstFile in pstFiles)
             {
                 RDOSession objSession = new RDOSessionClass();
-                RDOPstStore objDestStore = objSession.LogonPstStore(pstFile, rdoStoreType.olStoreUnicode);
-                // The report goes beside the user's folder, so D:\Archives\jsmith gives
-                // D:\Archives\jsmith.csv. The header is repeated for each archive.
-                StreamWriter sw = new StreamWriter(Path.GetDirectoryName(userPath) + "\\" + userName + ".csv", true);
-                sw.WriteLine("FileName,FolderName,FolderPath,Count");
-                countFolderItems(Path.GetFileNameWithoutExtension(pstFile), sw, objDestStore.IPMRootFolder);
-                sw.Close();
-                objSession.Logoff();
+                StreamWriter sw = null;
+                try
+                {
+                    RDOPstStore objDestStore = objSession.LogonPstStore(pstFile, rdoStoreType.olStoreUnicode);
+                    // The report goes beside the user's folder, so D:\Archives\jsmith gives
+                    // D:\Archives\jsmith.csv. The header is repeated for each archive.
+                    sw = new StreamWriter(Path.GetDirectoryName(userPath) + "\\" + userName + ".csv", true);
+                    sw.WriteLine("FileName,FolderName,FolderPath,Count");
+                    countFolderItems(Path.GetFileNameWithoutExtension(pstFile), sw, objDestStore.IPMRootFolder);
+                }
+                catch (Exception ex)
+                {
+                    // An archive that can't be opened is left out of the report.
+                    m_LogFile.Error(DateTime.Now.ToString() + "    " + "FrmMain    ->  writeMergeReport    ->  " + pstFile + Environment.NewLine + ex.Message);
+                }
+                finally
+                {
+                    if (sw != null)
+                    {
+                        sw.Close();
+                    }
+                    objSession.Logoff();
+                }
             }
             updateMergeStatus(userName, "Done");
         }

@@ -1156,10 +1156,7 @@ namespace MergeSplit
                     {
                         sMemberName = "";
                     }
-                    if (rdoContact.Members[iCnt + 1].Address != null)
-                    {
-                        sMemberEmail = rdoContact.Members[iCnt + 1].Address.ToString();
-                    }
+                    sMemberEmail = rdoContact.Members[iCnt + 1].Address;
                     if (sMemberEmail == null)
                     {
                         sMemberEmail = "";

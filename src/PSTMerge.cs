@@ -2036,11 +2036,6 @@ namespace MergeSplit
                 {
                     oldSec = sec;
 
-                    if (min > 0)
-                    {
-                        min = min - 1;
-                    }
-
                     startTimeSec = "0" + oldSec.ToString();
                 }
 

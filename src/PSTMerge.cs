@@ -2421,7 +2421,7 @@ namespace MergeSplit
         {
             // Use input string to calculate MD5 hash
             System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
-            byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(input);
+            byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(input);
             byte[] hash = md5.ComputeHash(inputBytes);
 
             // Convert the byte array to hexadecimal string

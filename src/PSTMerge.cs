@@ -144,12 +144,12 @@ namespace MergeSplit
 
                 try
                 {
-                    m_objDestinationStore = m_objRDOSession.LogonPstStore(p_strDestPstPath, PSTYPE.UNICODE, m_MergeFileName);
+                    m_objDestinationStore = m_objRDOSession.LogonPstStore(p_strDestPstPath, rdoStoreType.olStoreUnicode, m_MergeFileName);
                 }
                 catch
                 {
                     //Attempt 2 : ANSI PST
-                    m_objDestinationStore = m_objRDOSession.LogonPstStore(p_strDestPstPath, PSTYPE.ANSI, m_MergeFileName);
+                    m_objDestinationStore = m_objRDOSession.LogonPstStore(p_strDestPstPath, rdoStoreType.olStoreANSI, m_MergeFileName);
                 }
             }
             catch (Exception ex)
@@ -171,12 +171,12 @@ namespace MergeSplit
                 try
                 {
                     //Attempt 1 : Unicode PST
-                    m_objDuplicateStore = m_objDupRDOSession.LogonPstStore(p_strDestPstPath, PSTYPE.UNICODE, "Duplicates", null, null);
+                    m_objDuplicateStore = m_objDupRDOSession.LogonPstStore(p_strDestPstPath, rdoStoreType.olStoreUnicode, "Duplicates", null, null);
                 }
                 catch
                 {
                     //Attempt 2 : ANSI PST
-                    m_objDuplicateStore = m_objDupRDOSession.LogonPstStore(p_strDestPstPath, PSTYPE.ANSI, "Duplicates", null, null);
+                    m_objDuplicateStore = m_objDupRDOSession.LogonPstStore(p_strDestPstPath, rdoStoreType.olStoreANSI, "Duplicates", null, null);
                 }
             }
 
@@ -209,13 +209,13 @@ namespace MergeSplit
 
                 try
                 {
-                    m_rdoSourceStore = m_toBeMergeRDOSession.LogonPstStore(p_strSourcePstPath, PSTYPE.UNICODE);
+                    m_rdoSourceStore = m_toBeMergeRDOSession.LogonPstStore(p_strSourcePstPath, rdoStoreType.olStoreUnicode);
                 }
                 catch
                 {
                     try
                     {
-                        m_rdoSourceStore = m_toBeMergeRDOSession.LogonPstStore(p_strSourcePstPath, PSTYPE.ANSI);
+                        m_rdoSourceStore = m_toBeMergeRDOSession.LogonPstStore(p_strSourcePstPath, rdoStoreType.olStoreANSI);
                     }
                     catch
                     {

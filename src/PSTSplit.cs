@@ -80,7 +80,7 @@ namespace MergeSplit
         {
             try
             {
-                m_objSourceStore = m_objRDOSession.LogonPstStore(pstPath,PSTYPE.UNICODE,null,null,false);
+                m_objSourceStore = m_objRDOSession.LogonPstStore(pstPath,rdoStoreType.olStoreUnicode,null,null,false);
                 m_objSourceRootFolder = m_objSourceStore.IPMRootFolder;
             }
             catch (Exception ex)
@@ -142,7 +142,7 @@ namespace MergeSplit
                     foreach (RDOMail mailItem in objFolder.Items)
                     {
                         int startYear = 0, endYear = 0;
-                        if (objFolder.DefaultItemType == (int)rdoDefaultItemType.rdoMail)
+                        if (objFolder.DefaultItemType == (int)rdoItemType.olMailItem)
                         {
                             getReceivedTime(mailItem, ref startYear, ref endYear);
                         }
@@ -165,11 +165,11 @@ namespace MergeSplit
                         }
                         if (m_bIsUnicode)
                         {
-                            objRDOSession.LogonPstStore(strDestPSTPath, PSTYPE.UNICODE, strStoreName, null, null);
+                            objRDOSession.LogonPstStore(strDestPSTPath, rdoStoreType.olStoreUnicode, strStoreName, null, null);
                         }
                         else
                         {
-                            objRDOSession.LogonPstStore(strDestPSTPath, PSTYPE.ANSI, strStoreName, null, null);
+                            objRDOSession.LogonPstStore(strDestPSTPath, rdoStoreType.olStoreANSI, strStoreName, null, null);
                         }
 
                         RDOFolder2 objSourceParentFolder = (RDOFolder2)mailItem.Parent;
@@ -517,14 +517,14 @@ namespace MergeSplit
                         RDOItems rdoItems = rdoFolder.Items;
                         switch ((int)rdoFolder.DefaultItemType)
                         {
-                            case (int)rdoDefaultItemType.rdoJournal:
-                            case (int)rdoDefaultItemType.rdoAppointment:
+                            case (int)rdoItemType.olJournalItem:
+                            case (int)rdoItemType.olAppointmentItem:
                                 {
                                     strGetTime = "Start";
                                     break;
                                 }
-                            case (int)rdoDefaultItemType.rdoContact:
-                            case (int)rdoDefaultItemType.rdoTask:
+                            case (int)rdoItemType.olContactItem:
+                            case (int)rdoItemType.olTaskItem:
                                 {
                                     strGetTime = "CreationTime";
                                     break;
@@ -670,11 +670,11 @@ namespace MergeSplit
                  m_RdoDestSession = new RDOSession();
                  if (bUnicode)
                  {
-                     m_RdoDestPstStore = m_RdoDestSession.LogonPstStore(m_DestPSTPath, PSTYPE.UNICODE, m_DestStoreName, null, null);
+                     m_RdoDestPstStore = m_RdoDestSession.LogonPstStore(m_DestPSTPath, rdoStoreType.olStoreUnicode, m_DestStoreName, null, null);
                  }
                  else
                  {
-                     m_RdoDestPstStore = m_RdoDestSession.LogonPstStore(m_DestPSTPath, PSTYPE.ANSI, m_DestStoreName, null, null);
+                     m_RdoDestPstStore = m_RdoDestSession.LogonPstStore(m_DestPSTPath, rdoStoreType.olStoreANSI, m_DestStoreName, null, null);
                  }
                 foreach (RDOFolder folder in m_RdoDestPstStore.IPMRootFolder.Folders)
                 {
@@ -770,22 +770,22 @@ namespace MergeSplit
                         strFolderName = strFolderName.Replace("%5C", "\\");
                         switch (i_DefaultItemType)
                         {
-                             case (int)rdoDefaultItemType.rdoMail:
+                             case (int)rdoItemType.olMailItem:
                                 objChildFolder = objFolder.Folders.Add(strFolderName, rdoDefaultFolders.olFolderInbox);
                                 break;
-                            case (int)rdoDefaultItemType.rdoAppointment:
+                            case (int)rdoItemType.olAppointmentItem:
                                 objChildFolder = objFolder.Folders.Add(strFolderName, rdoDefaultFolders.olFolderCalendar);
                                 break;
-                            case (int)rdoDefaultItemType.rdoContact:
+                            case (int)rdoItemType.olContactItem:
                                 objChildFolder = objFolder.Folders.Add(strFolderName, rdoDefaultFolders.olFolderContacts);
                                 break;
-                            case (int)rdoDefaultItemType.rdoNote:
+                            case (int)rdoItemType.olNoteItem:
                                 objChildFolder = objFolder.Folders.Add(strFolderName, rdoDefaultFolders.olFolderNotes);
                                 break;
-                            case (int)rdoDefaultItemType.rdoTask:
+                            case (int)rdoItemType.olTaskItem:
                                 objChildFolder = objFolder.Folders.Add(strFolderName, rdoDefaultFolders.olFolderTasks);
                                 break;
-                            case (int)rdoDefaultItemType.rdoJournal:
+                            case (int)rdoItemType.olJournalItem:
                                 objChildFolder = objFolder.Folders.Add(strFolderName, rdoDefaultFolders.olFolderJournal);
                                 break;
                             default:

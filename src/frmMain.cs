@@ -863,7 +863,7 @@ namespace MergeSplit
             try
             {
                 RDOSession objSession = new RDOSessionClass();
-                RDOPstStore objDestStore = objSession.LogonPstStore(pstPath, PSTYPE.UNICODE, "SysMerge");
+                RDOPstStore objDestStore = objSession.LogonPstStore(pstPath, rdoStoreType.olStoreUnicode, "SysMerge");
                 int totalAllRowsCount = countRemainingItems(userPath, userName, objDestStore.IPMRootFolder);
                 updateDifference(userName, totalAllRowsCount.ToString());
                 objSession.Logoff();

@@ -15,8 +15,6 @@ namespace Redemption
 {
     public enum rdoStoreType { olStoreUnicode = 2, olStoreANSI = 3 }
 
-    public enum PSTYPE { ANSI, UNICODE }
-
     public enum rdoDefaultFolders
     {
         olFolderInbox = 6,
@@ -27,7 +25,7 @@ namespace Redemption
         olFolderTasks = 13
     }
 
-    public enum rdoDefaultItemType { rdoMail = 0, rdoAppointment = 1, rdoContact = 2, rdoTask = 3, rdoJournal = 4, rdoNote = 5 }
+    public enum rdoItemType { olMailItem = 0, olAppointmentItem = 1, olContactItem = 2, olTaskItem = 3, olJournalItem = 4, olNoteItem = 5 }
 
     public enum rdoSaveAsType { olMSG = 3, olRFC822 = 1024 }
 
@@ -271,7 +269,7 @@ namespace Redemption
         }
 
         /// <summary>
-        /// A new item of the given kind (rdoDefaultItemType); it is in the folder once saved.
+        /// A new item of the given kind (rdoItemType); it is in the folder once saved.
         /// </summary>
         public RDOMail Add(object Type)
         {

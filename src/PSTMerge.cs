@@ -481,37 +481,37 @@ namespace MergeSplit
 
                                 switch (defaultItemType)
                                 {
-                                    case 0:
+                                    case (int)rdoItemType.olMailItem:
                                         firstPart = firstPart + lastPart + "_Mails";
                                         newAddedName = folder.Name + "_Mails";
                                         arList.Add(folder.Name);
                                         folder = m_objRDOSession.GetFolderFromPath(firstPart);
                                         break;
-                                    case 1:
+                                    case (int)rdoItemType.olAppointmentItem:
                                         firstPart = firstPart + lastPart + "_Calendars";
                                         newAddedName = folder.Name + "_Calendars";
                                         arList.Add(folder.Name);
                                         folder = m_objRDOSession.GetFolderFromPath(firstPart);
                                         break;
-                                    case 2:
+                                    case (int)rdoItemType.olContactItem:
                                         firstPart = firstPart + lastPart + "_Contacts";
                                         newAddedName = folder.Name + "_Contacts";
                                         arList.Add(folder.Name);
                                         folder = m_objRDOSession.GetFolderFromPath(firstPart);
                                         break;
-                                    case 3:
+                                    case (int)rdoItemType.olTaskItem:
                                         firstPart = firstPart + lastPart + "_Tasks";
                                         newAddedName = folder.Name + "_Tasks";
                                         arList.Add(folder.Name);
                                         folder = m_objRDOSession.GetFolderFromPath(firstPart);
                                         break;
-                                    case 4:
+                                    case (int)rdoItemType.olJournalItem:
                                         firstPart = firstPart + lastPart + "_Journals";
                                         newAddedName = folder.Name + "_Journals";
                                         arList.Add(folder.Name);
                                         folder = m_objRDOSession.GetFolderFromPath(firstPart);
                                         break;
-                                    case 5:
+                                    case (int)rdoItemType.olNoteItem:
                                         firstPart = firstPart + lastPart + "_Notes";
                                         newAddedName = folder.Name + "_Notes";
                                         arList.Add(folder.Name);
@@ -537,27 +537,27 @@ namespace MergeSplit
                         Application.DoEvents();
                         switch (defaultItemType)
                         {
-                            case 1:
+                            case (int)rdoItemType.olAppointmentItem:
                                 if (bIsFolderAdded)
                                     strToBeAddedName += "_Calendars";
                                 folder = objDestFolder.Folders.Add(strToBeAddedName, rdoDefaultFolders.olFolderCalendar);
                                 break;
-                            case 2:
+                            case (int)rdoItemType.olContactItem:
                                 if (bIsFolderAdded)
                                     strToBeAddedName += "_Contacts";
                                 folder = objDestFolder.Folders.Add(strToBeAddedName, rdoDefaultFolders.olFolderContacts);
                                 break;
-                            case 3:
+                            case (int)rdoItemType.olTaskItem:
                                 if (bIsFolderAdded)
                                     strToBeAddedName += "_Tasks";
                                 folder = objDestFolder.Folders.Add(strToBeAddedName, rdoDefaultFolders.olFolderTasks);
                                 break;
-                            case 4:
+                            case (int)rdoItemType.olJournalItem:
                                 if (bIsFolderAdded)
                                     strToBeAddedName += "_Journals";
                                 folder = objDestFolder.Folders.Add(strToBeAddedName, rdoDefaultFolders.olFolderJournal);
                                 break;
-                            case 5:
+                            case (int)rdoItemType.olNoteItem:
                                 if (bIsFolderAdded)
                                     strToBeAddedName += "_Notes";
                                 folder = objDestFolder.Folders.Add(strToBeAddedName, rdoDefaultFolders.olFolderNotes);
@@ -697,35 +697,35 @@ namespace MergeSplit
 
                         if (strTobeAddedToDestFolder.ToUpper() == dupFolderName.ToUpper())
                         {
-                            defaultItemType = 0;
+                            defaultItemType = (int)rdoItemType.olMailItem;
                         }
                         switch (defaultItemType)
                         {
-                            case 1:
+                            case (int)rdoItemType.olAppointmentItem:
                                 if (bIsFolderAdded)
                                     strTobeAddedToDestFolder += "_Calendar";
 
                                 objDestFolder = folder.Folders.Add(strTobeAddedToDestFolder, rdoDefaultFolders.olFolderCalendar);
                                 break;
-                            case 2:
+                            case (int)rdoItemType.olContactItem:
                                 if (bIsFolderAdded)
                                     strTobeAddedToDestFolder += "_Contacts";
 
                                 objDestFolder = folder.Folders.Add(strTobeAddedToDestFolder, rdoDefaultFolders.olFolderContacts);
                                 break;
-                            case 3:
+                            case (int)rdoItemType.olTaskItem:
                                 if (bIsFolderAdded)
                                     strTobeAddedToDestFolder += "_Tasks";
 
                                 objDestFolder = folder.Folders.Add(strTobeAddedToDestFolder, rdoDefaultFolders.olFolderTasks);
                                 break;
-                            case 4:
+                            case (int)rdoItemType.olJournalItem:
                                 if (bIsFolderAdded)
                                     strTobeAddedToDestFolder += "_Journals";
 
                                 objDestFolder = folder.Folders.Add(strTobeAddedToDestFolder, rdoDefaultFolders.olFolderJournal);
                                 break;
-                            case 5:
+                            case (int)rdoItemType.olNoteItem:
                                 if (bIsFolderAdded)
                                     strTobeAddedToDestFolder += "_Notes";
 

@@ -24,7 +24,7 @@ namespace MergeSplit
 
         public event PSTSplit.OnSplit SplitEvent;
 
-        private bool m_Merge09010;
+        private bool m_Merge2009To2011;
         private RDOSession m_objRDOSession;
         private RDOPstStore m_objSourceStore;
         private RDOFolder m_objSourceRootFolder;
@@ -51,10 +51,10 @@ namespace MergeSplit
             set { m_TotalItemsCount = value; }
         }
 
-        public bool Merge09010
+        public bool Merge2009To2011
         {
-            get { return m_Merge09010; }
-            set { m_Merge09010 = value; }
+            get { return m_Merge2009To2011; }
+            set { m_Merge2009To2011 = value; }
         }
 
         private static readonly ILog m_objLogFile = LogManager.GetLogger("RedemptionClass class");
@@ -222,7 +222,7 @@ namespace MergeSplit
                 {
                     if (mailItem.CreationTime.Year <= 2011)
                     {
-                        if (m_Merge09010)
+                        if (m_Merge2009To2011)
                         {
                             startYear = 2009; endYear = 2011;
                         }
@@ -265,7 +265,7 @@ namespace MergeSplit
                 {
                     if (mailItem.ReceivedTime.Year <= 2011)
                     {
-                        if (m_Merge09010)
+                        if (m_Merge2009To2011)
                         {
                             startYear = 2009; endYear = 2011;
                         }

@@ -23,7 +23,7 @@ namespace MergeSplit
             internal DataTable m_objCompareTable = null;
             private SysTools.Gadgets.CheatSheetHelp m_CheatSheetControl = null;
 
-            private bool m_Merge0910 = false;
+            private bool m_Merge2009To2011 = false;
             private bool m_isInitialised = false;
             /// <summary>
             /// This guards m_iTotalFoldItemCnt and the updates to the Merge, Difference and
@@ -619,12 +619,12 @@ namespace MergeSplit
             Application.DoEvents();
         }
 
-        private void splitPST(ref PSTSplit pstsplitObj, string mergePathPath, string destPath, string userName)
+        private void splitPST(ref PSTSplit pstsplitObj, string mergePath, string destPath, string userName)
         {
             pstsplitObj = new PSTSplit(false, this);
-            pstsplitObj.Merge09010 = m_Merge0910;
+            pstsplitObj.Merge2009To2011 = m_Merge2009To2011;
             pstsplitObj.SplitEvent += new PSTSplit.OnSplit(pstsplitObj_SplitEvent);
-            pstsplitObj.splitByYearly(destPath, mergePathPath, true, m_initialMinYear, m_initialMaxYear, m_minYear, m_maxYear, userName, SplitCheckBox.Checked);
+            pstsplitObj.splitByYearly(destPath, mergePath, true, m_initialMinYear, m_initialMaxYear, m_minYear, m_maxYear, userName, SplitCheckBox.Checked);
         }
 
         void pstsplitObj_SplitEvent(string userName, string status)

@@ -878,13 +878,12 @@ namespace MergeSplit
                 int iNewSec = 0; // NewSec;
                 int iHr = 0; // hour
                 string sSubject = "";
-                string startTimeMin = "";
-                string endTimeMin = "";
-                string endTimeMins = "";
+                string startDateTime = "";
+                string sendingTimeMin = "";
+                string endTime = "";
                 string dupMailItems = "";
                 string sendingTimeHr = "";
                 string startTimeSec = "";
-                string sendingTimeMin = "";
                 string sendingTimeDay = "";
                 string sendingTimeMonth = "";
                 string sDupStr = "";
@@ -914,11 +913,11 @@ namespace MergeSplit
                     }
                     if (iMin < 10)
                     {
-                        endTimeMin = "0" + iMin.ToString();
+                        sendingTimeMin = "0" + iMin.ToString();
                     }
                     else
                     {
-                        endTimeMin = iMin.ToString();
+                        sendingTimeMin = iMin.ToString();
                     }
 
                     if (iSec > 0)
@@ -944,17 +943,17 @@ namespace MergeSplit
                         iNewSec = iSec + 1;
                         if (iNewSec < 10)
                         {
-                            endTimeMins = "0" + iNewSec.ToString();
+                            endTime = "0" + iNewSec.ToString();
                         }
                         else
                         {
-                            endTimeMins = iNewSec.ToString();
+                            endTime = iNewSec.ToString();
                         }
                     }
                     else
                     {
                         iOldSec = iSec;
-                        endTimeMins = "0" + iNewSec.ToString();
+                        endTime = "0" + iNewSec.ToString();
                     }
 
 
@@ -980,13 +979,13 @@ namespace MergeSplit
 
                     sbStart.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       objNoteItem.ReceivedTime.Year,
-                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, endTimeMin, startTimeSec);
+                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, startTimeSec);
 
                     sbEnd.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       objNoteItem.ReceivedTime.Year,
-                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, endTimeMin, endTimeMins);
-                    startTimeMin = sbStart.ToString();
-                    endTimeMins = sbEnd.ToString();
+                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, endTime);
+                    startDateTime = sbStart.ToString();
+                    endTime = sbEnd.ToString();
 
                     string sParentPath = ((RDOFolder2)objNoteItem.Parent).FolderPath;
                     sParentPath = sParentPath.TrimStart(new Char[] { '\\' });
@@ -995,7 +994,7 @@ namespace MergeSplit
                         //if primary pst,then delete root folder
                         sParentPath = sParentPath.Substring(sParentPath.IndexOf('\\'));
                     }
-                    sDupStr = sParentPath + "," + endTimeMins + "," + sSubject.Trim();
+                    sDupStr = sParentPath + "," + endTime + "," + sSubject.Trim();
                     dupMailItems = sDupStr;
                     sDupStr = sDupStr.Replace("'", "''");
                     sDupStr = sDupStr.Replace("\n", "_");
@@ -1214,14 +1213,11 @@ namespace MergeSplit
                 int iHr = 0;
 
                 string sSubject = "";
-                string sentHour = "";
-                string endTime = "";
-                string startTime = "";
+                string endTimeSec = "";
                 string sJournalType = "";
                 string sentDateTime = "";
-                string endTimeMin = "";
-                string startTimeMin = "";
-                string endTimeMins = "";
+                string sendingTimeHr = "";
+                string startDateTime = "";
                 string dupMailItems = "";
                 string startTimeSec = "";
                 string sendingTimeMin = "";
@@ -1255,11 +1251,11 @@ namespace MergeSplit
                     iHr = objJournalItem.Start.Hour;
                     if (iHr < 10)
                     {
-                        endTimeMin = "0" + iHr.ToString();
+                        sendingTimeHr = "0" + iHr.ToString();
                     }
                     else
                     {
-                        endTimeMin = iHr.ToString();
+                        sendingTimeHr = iHr.ToString();
                     }
                     if (iMin < 10)
                     {
@@ -1293,17 +1289,17 @@ namespace MergeSplit
                         iNewSec = iSec + 1;
                         if (iNewSec < 10)
                         {
-                            startTime = "0" + iNewSec.ToString();
+                            endTimeSec = "0" + iNewSec.ToString();
                         }
                         else
                         {
-                            startTime = iNewSec.ToString();
+                            endTimeSec = iNewSec.ToString();
                         }
                     }
                     else
                     {
                         iOldSec = iSec;
-                        startTime = "0" + iNewSec.ToString();
+                        endTimeSec = "0" + iNewSec.ToString();
                     }
 
 
@@ -1328,15 +1324,15 @@ namespace MergeSplit
                     StringBuilder sbEnd = new StringBuilder(100);
                     sbStart.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       objJournalItem.Start.Year,
-                      sendingTimeMonth, sendingTimeDay, endTimeMin, sendingTimeMin, startTimeSec);
+                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, startTimeSec);
 
                     sbEnd.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       objJournalItem.Start.Year,
-                      sendingTimeMonth, sendingTimeDay, endTimeMin, sendingTimeMin, startTime);
+                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, endTimeSec);
 
                     sentDateTime = sbStart.ToString();
                     sbEnd.ToString();
-                    startTimeMin = sentDateTime;
+                    startDateTime = sentDateTime;
 
                     string sParentPath = ((RDOFolder2)objJournalItem.Parent).FolderPath;
                     sParentPath = sParentPath.TrimStart(new Char[] { '\\' });
@@ -1345,7 +1341,7 @@ namespace MergeSplit
                         //if primary pst,then delete root folder
                         sParentPath = sParentPath.Substring(sParentPath.IndexOf('\\'));
                     }
-                    sDupStr = sParentPath + "," + sSubject.Trim() + "," + sJournalType.Trim() + "," + startTimeMin.Trim();
+                    sDupStr = sParentPath + "," + sSubject.Trim() + "," + sJournalType.Trim() + "," + startDateTime.Trim();
                     dupMailItems = sDupStr;
                     sDupStr = sDupStr.Replace("'", "''");
                     sDupStr = sDupStr.Replace("\n", "_");
@@ -1555,16 +1551,12 @@ namespace MergeSplit
 
                 string sSubject = null;
                 string sLocation = null;
-                string sendingHrs = "";
-                string endTime = "";
-                string startTime = "";
-                string sentDateTime = "";
-                string endTimeMin = "";
-                string startTimeMin = "";
-                string endTimeMins = "";
+                string sendingTimeHr = "";
+                string sendingTimeMin = "";
+                string endDateTime = "";
+                string endTimeSec = "";
                 string dupMailItems = "";
                 string startTimeSec = "";
-                string sendingTimeMin = "";
                 string sendingTimeDay = "";
                 string sendingTimeMonth = "";
                 string sDupStr = "";
@@ -1597,19 +1589,19 @@ namespace MergeSplit
                     iHr = objCalenderItem.Start.Hour;
                     if (iHr < 10)
                     {
-                        sendingHrs = "0" + iHr.ToString();
+                        sendingTimeHr = "0" + iHr.ToString();
                     }
                     else
                     {
-                        sendingHrs = iHr.ToString();
+                        sendingTimeHr = iHr.ToString();
                     }
                     if (iMin < 10)
                     {
-                        endTimeMin = "0" + iMin.ToString();
+                        sendingTimeMin = "0" + iMin.ToString();
                     }
                     else
                     {
-                        endTimeMin = iMin.ToString();
+                        sendingTimeMin = iMin.ToString();
                     }
 
                     if (iSec > 0)
@@ -1635,17 +1627,17 @@ namespace MergeSplit
                         iNewSec = iSec + 1;
                         if (iNewSec < 10)
                         {
-                            endTimeMins = "0" + iNewSec.ToString();
+                            endTimeSec = "0" + iNewSec.ToString();
                         }
                         else
                         {
-                            endTimeMins = iNewSec.ToString();
+                            endTimeSec = iNewSec.ToString();
                         }
                     }
                     else
                     {
                         iOldSec = iSec;
-                        endTimeMins = "0" + iNewSec.ToString();
+                        endTimeSec = "0" + iNewSec.ToString();
                     }
 
 
@@ -1670,14 +1662,14 @@ namespace MergeSplit
                     StringBuilder sbEnd = new StringBuilder(100);
                     sbStart.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       objCalenderItem.Start.Year,
-                      sendingTimeMonth, sendingTimeDay, sendingHrs, endTimeMin, startTimeSec);
+                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, startTimeSec);
 
                     sbEnd.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       objCalenderItem.Start.Year,
-                      sendingTimeMonth, sendingTimeDay, sendingHrs, endTimeMin, endTimeMins);
+                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, endTimeSec);
 
                     sbStart.ToString();
-                    startTimeMin = sbEnd.ToString();
+                    endDateTime = sbEnd.ToString();
 
                     string sParentPath = ((RDOFolder2)objCalenderItem.Parent).FolderPath;
                     sParentPath = sParentPath.TrimStart(new Char[] { '\\' });
@@ -1686,7 +1678,7 @@ namespace MergeSplit
                         //if primary pst,then delete root folder
                         sParentPath = sParentPath.Substring(sParentPath.IndexOf('\\'));
                     }
-                    sDupStr = sParentPath + "," + sLocation + "," + startTimeMin + "," + sSubject.Trim();
+                    sDupStr = sParentPath + "," + sLocation + "," + endDateTime + "," + sSubject.Trim();
                     dupMailItems = sDupStr;
                     sDupStr = sDupStr.Replace("'", "''");
                     sDupStr = sDupStr.Replace("\n", "_");
@@ -1823,13 +1815,10 @@ namespace MergeSplit
                 string sSubject = "";
                 string sCategories = "";
                 string sOwner = "";
-                string sentHrs = "";
-                string endTime = "";
-                string startTime = "";
                 string sentDateTime = "";
-                string endTimeMin = "";
+                string endTimeSec = "";
                 string dupMailItems = null;
-                string startTimeMin = "";
+                string startDateTime = "";
                 string startTimeSec = "";
                 string sendingTimeMin = "";
                 string sendingTimeDay = "";
@@ -1909,17 +1898,17 @@ namespace MergeSplit
                         iNewSec = iSec + 1;
                         if (iNewSec < 10)
                         {
-                            endTimeMin = "0" + iNewSec.ToString();
+                            endTimeSec = "0" + iNewSec.ToString();
                         }
                         else
                         {
-                            endTimeMin = iNewSec.ToString();
+                            endTimeSec = iNewSec.ToString();
                         }
                     }
                     else
                     {
                         iOldSec = iSec;
-                        endTimeMin = "0" + iNewSec.ToString();
+                        endTimeSec = "0" + iNewSec.ToString();
                     }
 
 
@@ -1948,11 +1937,11 @@ namespace MergeSplit
 
                     sbEnd.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       rdoTask.StartDate.Year,
-                      sendingTimeMonth, sendingTimeDay, sentDateTime, sendingTimeMin, endTimeMin);
+                      sendingTimeMonth, sendingTimeDay, sentDateTime, sendingTimeMin, endTimeSec);
 
                     sentDateTime = sbStart.ToString();
                     sbEnd.ToString();
-                    startTimeMin = sentDateTime;
+                    startDateTime = sentDateTime;
 
                     string sParentPath = ((RDOFolder2)rdoTask.Parent).FolderPath;
                     sParentPath = sParentPath.TrimStart(new Char[] { '\\' });
@@ -1961,7 +1950,7 @@ namespace MergeSplit
                         //if primary pst,then delete root folder
                         sParentPath = sParentPath.Substring(sParentPath.IndexOf('\\'));
                     }
-                    sDupStr = sParentPath + "," + sSubject.Trim() + "," + sCategories.Trim() + "," + sOwner.Trim() + "," + startTimeMin.Trim();
+                    sDupStr = sParentPath + "," + sSubject.Trim() + "," + sCategories.Trim() + "," + sOwner.Trim() + "," + startDateTime.Trim();
                     dupMailItems = sDupStr;
                     sDupStr = sDupStr.Replace("'", "''");
                     sDupStr = sDupStr.Replace("\n", "_");
@@ -2001,12 +1990,11 @@ namespace MergeSplit
             int oldSec = 0;
             int hr = 0;
 
-            string endTimeMin = "";
-            string endTimeMins = "";
-            string startTimeSec = "";
-            string endTimeMonth = "";
-            string endTimeSec = "";
-            string endTimeHour = "";
+            string sendingTimeMin = "";
+            string sendingTimeSec = "";
+            string sendingTimeMonth = "";
+            string sendingTimeDay = "";
+            string sendingTimeHr = "";
             string sendingTimeYear = "";
             string dateTime = "";
 
@@ -2025,59 +2013,59 @@ namespace MergeSplit
 
                     if (oldSec < 10)
                     {
-                        startTimeSec = "0" + oldSec.ToString();
+                        sendingTimeSec = "0" + oldSec.ToString();
                     }
                     else
                     {
-                        startTimeSec = oldSec.ToString();
+                        sendingTimeSec = oldSec.ToString();
                     }
                 }
                 else
                 {
                     oldSec = sec;
 
-                    startTimeSec = "0" + oldSec.ToString();
+                    sendingTimeSec = "0" + oldSec.ToString();
                 }
 
                 if (min < 10)
                 {
-                    endTimeMins = "0" + min.ToString();
+                    sendingTimeMin = "0" + min.ToString();
                 }
                 else
                 {
-                    endTimeMins = min.ToString();
+                    sendingTimeMin = min.ToString();
                 }
 
                 if (hr < 10)
                 {
-                    endTimeHour = "0" + hr.ToString();
+                    sendingTimeHr = "0" + hr.ToString();
                 }
                 else
                 {
-                    endTimeHour = hr.ToString();
+                    sendingTimeHr = hr.ToString();
                 }
 
                 if (day < 10)
                 {
-                    endTimeSec = "0" + day.ToString();
+                    sendingTimeDay = "0" + day.ToString();
                 }
                 else
                 {
-                    endTimeSec = day.ToString();
+                    sendingTimeDay = day.ToString();
                 }
 
                 if (month < 10)
                 {
-                    endTimeMonth = "0" + month.ToString();
+                    sendingTimeMonth = "0" + month.ToString();
                 }
                 else
                 {
-                    endTimeMonth = month.ToString();
+                    sendingTimeMonth = month.ToString();
                 }
                 StringBuilder sb = new StringBuilder(100);
                 sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                   sendingTimeYear,
-                  endTimeMonth, endTimeSec, endTimeHour, endTimeMins, startTimeSec);
+                  sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, sendingTimeSec);
 
                 dateTime = sb.ToString();
             }
@@ -2097,14 +2085,13 @@ namespace MergeSplit
             int oldSec = 0;
             int hr = 0;
 
-            string endTimeMin = "";
-            string endTimeMins = "";
+            string startTimeMin = "";
             string startTimeSec = "";
-            string endTimeMonth = "";
-            string endTimeSec = "";
-            string endTimeHour = "";
-            string sendingTimeYear = "";
-            string startTime = "";
+            string startTimeMonth = "";
+            string startTimeDay = "";
+            string startTimeHr = "";
+            string startTimeYear = "";
+            string startDateTime = "";
 
             try
             {
@@ -2113,7 +2100,7 @@ namespace MergeSplit
                 sec = p_iSec;
                 min = p_iMin;
                 hr = p_iHr;
-                sendingTimeYear = p_iYear.ToString();
+                startTimeYear = p_iYear.ToString();
 
                 if (sec > 0)
                 {
@@ -2142,51 +2129,51 @@ namespace MergeSplit
 
                 if (min < 10)
                 {
-                    endTimeMins = "0" + min.ToString();
+                    startTimeMin = "0" + min.ToString();
                 }
                 else
                 {
-                    endTimeMins = min.ToString();
+                    startTimeMin = min.ToString();
                 }
 
                 if (hr < 10)
                 {
-                    endTimeHour = "0" + hr.ToString();
+                    startTimeHr = "0" + hr.ToString();
                 }
                 else
                 {
-                    endTimeHour = hr.ToString();
+                    startTimeHr = hr.ToString();
                 }
 
                 if (day < 10)
                 {
-                    endTimeSec = "0" + day.ToString();
+                    startTimeDay = "0" + day.ToString();
                 }
                 else
                 {
-                    endTimeSec = day.ToString();
+                    startTimeDay = day.ToString();
                 }
 
                 if (month < 10)
                 {
-                    endTimeMonth = "0" + month.ToString();
+                    startTimeMonth = "0" + month.ToString();
                 }
                 else
                 {
-                    endTimeMonth = month.ToString();
+                    startTimeMonth = month.ToString();
                 }
                 StringBuilder sb = new StringBuilder(100);
                 sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
-                  sendingTimeYear,
-                  endTimeMonth, endTimeSec, endTimeHour, endTimeMins, startTimeSec);
+                  startTimeYear,
+                  startTimeMonth, startTimeDay, startTimeHr, startTimeMin, startTimeSec);
 
-                startTime = sb.ToString();
+                startDateTime = sb.ToString();
             }
             catch (Exception e)
             {
                 m_objLog4Net.Error(DateTime.Now.ToString() + "PSTMerge    ->  createStartDateTime    ->  " + e.StackTrace + Environment.NewLine + e.Message);
             }
-            return startTime;
+            return startDateTime;
         }
 
         private string createEndDateTime(int p_iDay, int p_iMonth, int p_iSec, int p_iMin, int p_iHr, int p_iYear)
@@ -2199,12 +2186,11 @@ namespace MergeSplit
             int hr = 0;
 
             string endTimeMin = "";
-            string endTimeMins = "";
-            string endTimeSec = "";
+            string endTimeDay = "";
             string endTimeMonth = "";
-            string endTime = "";
-            string endTimeHour = "";
-            string sendingTimeYear = "";
+            string endTimeSec = "";
+            string endTimeHr = "";
+            string endTimeYear = "";
             string endDateTime = "";
 
             try
@@ -2214,7 +2200,7 @@ namespace MergeSplit
                 sec = p_iSec;
                 min = p_iMin;
                 hr = p_iHr;
-                sendingTimeYear = p_iYear.ToString();
+                endTimeYear = p_iYear.ToString();
 
                 if (sec < 59)
                 {
@@ -2222,11 +2208,11 @@ namespace MergeSplit
 
                     if (newSec < 10)
                     {
-                        endTime = "0" + newSec.ToString();
+                        endTimeSec = "0" + newSec.ToString();
                     }
                     else
                     {
-                        endTime = newSec.ToString();
+                        endTimeSec = newSec.ToString();
                     }
 
                 }
@@ -2237,34 +2223,34 @@ namespace MergeSplit
                         min = min + 1;
                     }
 
-                    endTime = "0" + newSec.ToString();
+                    endTimeSec = "0" + newSec.ToString();
                 }
 
                 if (min < 10)
                 {
-                    endTimeMins = "0" + min.ToString();
+                    endTimeMin = "0" + min.ToString();
                 }
                 else
                 {
-                    endTimeMins = min.ToString();
+                    endTimeMin = min.ToString();
                 }
 
                 if (hr < 10)
                 {
-                    endTimeHour = "0" + hr.ToString();
+                    endTimeHr = "0" + hr.ToString();
                 }
                 else
                 {
-                    endTimeHour = hr.ToString();
+                    endTimeHr = hr.ToString();
                 }
 
                 if (day < 10)
                 {
-                    endTimeSec = "0" + day.ToString();
+                    endTimeDay = "0" + day.ToString();
                 }
                 else
                 {
-                    endTimeSec = day.ToString();
+                    endTimeDay = day.ToString();
                 }
 
                 if (month < 10)
@@ -2277,8 +2263,8 @@ namespace MergeSplit
                 }
                 StringBuilder sb = new StringBuilder(100);
                 sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
-                  sendingTimeYear,
-                  endTimeMonth, endTimeSec, endTimeHour, endTimeMins, endTime);
+                  endTimeYear,
+                  endTimeMonth, endTimeDay, endTimeHr, endTimeMin, endTimeSec);
 
                 endDateTime = sb.ToString();
             }

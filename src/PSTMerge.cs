@@ -339,7 +339,7 @@ namespace MergeSplit
                         }
 
                         RDOFolder2 parentFolder = (RDOFolder2)mailItem.Parent;
-                        string parentPath = parentFolder.FolderPath.ToString();
+                        string parentPath = parentFolder.FolderPath;
 
                         if (m_folderList.Contains(parentPath))
                         {
@@ -782,7 +782,7 @@ namespace MergeSplit
                     break;
 
                 case 2:
-                    if (mailItem.MessageClass.ToString() == "IPM.DistList")
+                    if (mailItem.MessageClass == "IPM.DistList")
                     {
                         mergeDistributionList(rdoDestFolder, (RDODistListItem)mailItem);
                     }
@@ -1215,7 +1215,6 @@ namespace MergeSplit
                 string sSubject = "";
                 string endTimeSec = "";
                 string sJournalType = "";
-                string sentDateTime = "";
                 string sendingTimeHr = "";
                 string startDateTime = "";
                 string dupMailItems = "";
@@ -1330,9 +1329,7 @@ namespace MergeSplit
                       objJournalItem.Start.Year,
                       sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, endTimeSec);
 
-                    sentDateTime = sbStart.ToString();
-                    sbEnd.ToString();
-                    startDateTime = sentDateTime;
+                    startDateTime = sbStart.ToString();
 
                     string sParentPath = ((RDOFolder2)objJournalItem.Parent).FolderPath;
                     sParentPath = sParentPath.TrimStart(new Char[] { '\\' });
@@ -1489,9 +1486,9 @@ namespace MergeSplit
 
                     if (objEmailItem.MessageClass.Contains("IPM.Document") == true)
                     {
-                        objEmailItem.SaveAs(strImportPath, 3);
+                        objEmailItem.SaveAs(strImportPath, rdoSaveAsType.olMSG);
                         RDOMail rdoMailImport = rdoFolder.Items.Add(rdoFolder.DefaultItemType);
-                        rdoMailImport.Import(strImportPath, 3);
+                        rdoMailImport.Import(strImportPath, rdoSaveAsType.olMSG);
                         rdoMailImport.Save();
                     }
                     else
@@ -1505,9 +1502,9 @@ namespace MergeSplit
                             m_objLog4Net.Error("FolderName:" + rdoFolder.Name + ",Sub:" + objEmailItem.Subject);
                             try
                             {
-                                objEmailItem.SaveAs(strImportPath, 3);
+                                objEmailItem.SaveAs(strImportPath, rdoSaveAsType.olMSG);
                                 RDOMail rdoMailImport = rdoFolder.Items.Add(rdoFolder.DefaultItemType);
-                                rdoMailImport.Import(strImportPath, 3);
+                                rdoMailImport.Import(strImportPath, rdoSaveAsType.olMSG);
                                 rdoMailImport.Save();
                             }
                             catch (Exception ex)
@@ -1668,7 +1665,6 @@ namespace MergeSplit
                       objCalenderItem.Start.Year,
                       sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, endTimeSec);
 
-                    sbStart.ToString();
                     endDateTime = sbEnd.ToString();
 
                     string sParentPath = ((RDOFolder2)objCalenderItem.Parent).FolderPath;
@@ -1815,7 +1811,7 @@ namespace MergeSplit
                 string sSubject = "";
                 string sCategories = "";
                 string sOwner = "";
-                string sentDateTime = "";
+                string sendingTimeHr = "";
                 string endTimeSec = "";
                 string dupMailItems = null;
                 string startDateTime = "";
@@ -1860,11 +1856,11 @@ namespace MergeSplit
                     iHr = rdoTask.StartDate.Hour;
                     if (iHr < 10)
                     {
-                        sentDateTime = "0" + iHr.ToString();
+                        sendingTimeHr = "0" + iHr.ToString();
                     }
                     else
                     {
-                        sentDateTime = iHr.ToString();
+                        sendingTimeHr = iHr.ToString();
                     }
                     if (iMin < 10)
                     {
@@ -1933,15 +1929,13 @@ namespace MergeSplit
                     StringBuilder sbEnd = new StringBuilder(100);
                     sbStart.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       rdoTask.StartDate.Year,
-                      sendingTimeMonth, sendingTimeDay, sentDateTime, sendingTimeMin, startTimeSec);
+                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, startTimeSec);
 
                     sbEnd.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
                       rdoTask.StartDate.Year,
-                      sendingTimeMonth, sendingTimeDay, sentDateTime, sendingTimeMin, endTimeSec);
+                      sendingTimeMonth, sendingTimeDay, sendingTimeHr, sendingTimeMin, endTimeSec);
 
-                    sentDateTime = sbStart.ToString();
-                    sbEnd.ToString();
-                    startDateTime = sentDateTime;
+                    startDateTime = sbStart.ToString();
 
                     string sParentPath = ((RDOFolder2)rdoTask.Parent).FolderPath;
                     sParentPath = sParentPath.TrimStart(new Char[] { '\\' });

@@ -515,7 +515,7 @@ namespace MergeSplit
                         string strGetTime = null;
 
                         RDOItems rdoItems = rdoFolder.Items;
-                        switch ((int)rdoFolder.DefaultItemType)
+                        switch (rdoFolder.DefaultItemType)
                         {
                             case (int)rdoItemType.olJournalItem:
                             case (int)rdoItemType.olAppointmentItem:
@@ -551,7 +551,7 @@ namespace MergeSplit
 
                                     // get the parent folder of the message.			
                                     objSourceFolder = (RDOFolder2)item.Parent;
-                                    strSourceFolderPath = objSourceFolder.FolderPath.ToString();
+                                    strSourceFolderPath = objSourceFolder.FolderPath;
 
                                     strSourceFolderPath = strSourceFolderPath.TrimStart('\\');
                                     arrSrcFolderPath = strSourceFolderPath.Split('\\');
@@ -722,7 +722,7 @@ namespace MergeSplit
                 folderPath = folderPath.TrimStart('\\');
                 if (folderPath.IndexOf('\\') > 0)
                 {
-                    folderPath = destStoreName + folderPath.Substring((folderPath.IndexOf('\\')));
+                    folderPath = destStoreName + folderPath.Substring(folderPath.IndexOf('\\'));
                 }
                 else
                 {
@@ -748,7 +748,7 @@ namespace MergeSplit
                             }
                             else
                             {
-                                strSourcePath1 = strSourcePath1.Substring((strSourcePath1.IndexOf('\\')));
+                                strSourcePath1 = strSourcePath1.Substring(strSourcePath1.IndexOf('\\'));
                                 strPath = "\\\\" + sourceStoreName + strSourcePath1;
                             }
                             strPath = strPath.TrimEnd('\\');
@@ -757,7 +757,7 @@ namespace MergeSplit
                         }
                         catch
                         {
-                            i_DefaultItemType = (rdoSourceFolder).DefaultItemType;
+                            i_DefaultItemType = rdoSourceFolder.DefaultItemType;
                         }
 
                         objChildFolder = rdoSession.GetFolderFromPath(strSourcePath);

@@ -189,9 +189,8 @@ namespace MergeSplit
             {
                 string[] userPath = Directory.GetDirectories(baseUserPath, "*.*", SearchOption.TopDirectoryOnly);
                 DataRow row = m_UserFolders.NewRow();
-                string selectedMountPoint = baseUserPath;
-                var userName = selectedMountPoint.Split('\\', '/');
-                row[0] = userName[userName.Length - 1];
+                string[] pathSegments = baseUserPath.Split('\\', '/');
+                row[0] = pathSegments[pathSegments.Length - 1];
                 files = Directory.GetFiles(baseUserPath, "*.pst");
                 row[1] = files.Length;
                 row[2] = baseUserPath;
@@ -521,12 +520,8 @@ namespace MergeSplit
             {
                 Application.DoEvents();
 
-                RDOFolder subFolder;
-
-                foreach (RDOFolder fold in startFolder.Folders)
+                foreach (RDOFolder subFolder in startFolder.Folders)
                 {
-                    subFolder = fold as RDOFolder;
-
                     m_iTotalFoldItemCnt += subFolder.Items.Count;
                     if (checkDuplicateCnt)
                     {
@@ -637,8 +632,7 @@ namespace MergeSplit
             try
             {
                 String[] pstFiles = Directory.GetFiles(userPath, "*.pst");
-                String finalPstPath = mergePst(userPath, userName, pstFiles);
-                return finalPstPath;
+                return mergePst(userPath, userName, pstFiles);
             }
             catch (System.Exception ex)
             {

@@ -712,7 +712,7 @@ namespace MergeSplit
                 {
                     Application.DoEvents();
                     
-                    currentPath = path as string;
+                    currentPath = path;
                     // The counter is already 1 after the outputs are created, so three sources are
                     // merged with counters 2, 3 and 4.
                     pstCounter = pstCounter + 1;
@@ -800,10 +800,8 @@ namespace MergeSplit
             int fileCount = 0;
             try
             {
-                RDOFolder subFolder;
-                foreach (RDOFolder fold in startFolder.Folders)
+                foreach (RDOFolder subFolder in startFolder.Folders)
                 {
-                    subFolder = fold as RDOFolder;
                     if (subFolder.Items.Count > 0)
                     {
                         fileCount += subFolder.Items.Count;
@@ -827,10 +825,8 @@ namespace MergeSplit
             int fileCount = 0;
             try
             {
-                RDOFolder subFolder;
-                foreach (RDOFolder fold in startFolder.Folders)
+                foreach (RDOFolder subFolder in startFolder.Folders)
                 {
-                    subFolder = fold as RDOFolder;
                     if (subFolder.Items.Count > 0)
                     {
                         fileCount += subFolder.Items.Count;
@@ -876,7 +872,7 @@ namespace MergeSplit
                 if (row.Length > 0)
                 {
 
-                    row[0]["Difference"] = totalAllRowsCount.ToString();
+                    row[0]["Difference"] = totalAllRowsCount;
                     m_UserFolders.AcceptChanges();
                 }
             }
@@ -894,7 +890,7 @@ namespace MergeSplit
                 if (row.Length > 0)
                 {
 
-                    row[0]["Duplicate#"] = dupItemCount.ToString();
+                    row[0]["Duplicate#"] = dupItemCount;
                     m_UserFolders.AcceptChanges();
                 }
             }
@@ -928,13 +924,13 @@ namespace MergeSplit
             try
             {
                 btnClose.Enabled = false;
-                FolderBrowserDialog LoadPST = new FolderBrowserDialog();
-                LoadPST.ShowNewFolderButton = false;
-                LoadPST.Description = "Select the mountpoint.";
-                if (LoadPST.ShowDialog() == DialogResult.Cancel)
+                FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+                folderDialog.ShowNewFolderButton = false;
+                folderDialog.Description = "Select the mountpoint.";
+                if (folderDialog.ShowDialog() == DialogResult.Cancel)
                     return;
 
-                txtBrowse.Text = LoadPST.SelectedPath;
+                txtBrowse.Text = folderDialog.SelectedPath;
                 loadPST.RunWorkerCompleted += new RunWorkerCompletedEventHandler(loadPST_RunWorkerCompleted);
                 // RunWorkerAsync throws InvalidOperationException while an earlier scan is still
                 // running; that is caught and logged below.

@@ -589,38 +589,38 @@ namespace MergeSplit
         }
 
         /// <summary>
-        /// splits the user provided folder path with / and replaces with the path from Tempfoldr name
+        /// splits the folder path at \ and puts newFolderName in place of each segment named folderName
         /// to find the exact path for the destination pst file
         /// </summary>
-        /// <param name="p_indexname">folder path given for processing from source pst.</param>
-        /// <param name="f_tempfldrname">Temp file path which is already created in the destination.</param>
+        /// <param name="folderName">folder name from the source pst that is to be replaced.</param>
+        /// <param name="newFolderName">name of the folder which is already created in the destination in its place.</param>
         /// <returns>Path to be created in destination file</returns>
-        private string splitnreplace(String p_indexname, string f_tempfldrname, string replaceFolderPath)
+        private string splitnreplace(String folderName, string newFolderName, string replaceFolderPath)
         {
-            string[] p_indexarr = null;
-            string splited_string = null;
+            string[] pathSegments = null;
+            string replacedPath = null;
 
             try
             {
-                p_indexarr = replaceFolderPath.Split(new Char[] { '\\' });
+                pathSegments = replaceFolderPath.Split(new Char[] { '\\' });
                 // while spliting join with appropriate path with \\
 
-                for (int p = 0; p <= p_indexarr.Length - 1; p++)
+                for (int p = 0; p <= pathSegments.Length - 1; p++)
                 {
-                    if (p_indexname == p_indexarr[p])
+                    if (folderName == pathSegments[p])
                     {
-                        splited_string = splited_string + f_tempfldrname + "\\";
+                        replacedPath = replacedPath + newFolderName + "\\";
                     }
                     else
                     {
-                        splited_string = splited_string + p_indexarr[p] + "\\";
+                        replacedPath = replacedPath + pathSegments[p] + "\\";
                     }
                 }
             }
             catch (Exception)
             {
             }
-            return splited_string;
+            return replacedPath;
         }
 
         /// <summary>

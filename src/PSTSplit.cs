@@ -33,7 +33,7 @@ namespace MergeSplit
         private int m_TotalItemsCount;
         private ListDictionary m_PSTCountList;
         internal ListDictionary m_YearCntList;
-        private string m_SplitFileConst;
+        private string m_SplitFilePrefix;
         private string m_DestPSTPath;
         private string m_DestStoreName;
         bool m_OnlySplit;
@@ -65,7 +65,7 @@ namespace MergeSplit
             m_savePath = "";
             m_PSTCountList = new ListDictionary();
             m_YearCntList = new ListDictionary();
-            m_SplitFileConst = "";
+            m_SplitFilePrefix = "";
             m_DestPSTPath = "";
             log4net.Config.XmlConfigurator.Configure();
             m_objLogFile.Debug("Redemption Class");
@@ -155,13 +155,13 @@ namespace MergeSplit
                         string strStoreName = null; string strDestPSTPath = null;
                         if (startYear == endYear)
                         {
-                            strStoreName = m_SplitFileConst + startYear.ToString();
-                            strDestPSTPath = m_destFolderPath + "\\" + m_SplitFileConst + startYear.ToString() + ".pst";
+                            strStoreName = m_SplitFilePrefix + startYear.ToString();
+                            strDestPSTPath = m_destFolderPath + "\\" + m_SplitFilePrefix + startYear.ToString() + ".pst";
                         }
                         else
                         {
-                            strStoreName = m_SplitFileConst + startYear.ToString() + "-" + endYear.ToString();
-                            strDestPSTPath = m_destFolderPath + "\\" + m_SplitFileConst + startYear.ToString() + "-" + endYear.ToString() + ".pst";
+                            strStoreName = m_SplitFilePrefix + startYear.ToString() + "-" + endYear.ToString();
+                            strDestPSTPath = m_destFolderPath + "\\" + m_SplitFilePrefix + startYear.ToString() + "-" + endYear.ToString() + ".pst";
                         }
                         if (m_bIsUnicode)
                         {
@@ -326,11 +326,11 @@ namespace MergeSplit
                 m_OnlySplit = onlySplit;
                 if (onlySplit)
                 {
-                    m_SplitFileConst = "Archiv_" + Path.GetFileNameWithoutExtension(sourcePstPath) + " ";
+                    m_SplitFilePrefix = "Archiv_" + Path.GetFileNameWithoutExtension(sourcePstPath) + " ";
                 }
                 else
                 {
-                    m_SplitFileConst = "Archiv_ ";
+                    m_SplitFilePrefix = "Archiv_ ";
                 }
                 if (this.SplitEvent != null)
                 {
@@ -658,15 +658,15 @@ namespace MergeSplit
                 m_DestPSTPath = threadPoolYearlyData.DestinationPath;
                 if (threadPoolYearlyData.StartYear == threadPoolYearlyData.EndYear)
                 {
-                    m_DestStoreName = m_SplitFileConst + threadPoolYearlyData.StartYear.ToString();
+                    m_DestStoreName = m_SplitFilePrefix + threadPoolYearlyData.StartYear.ToString();
                     strPSTName = threadPoolYearlyData.StartYear.ToString() + ".pst";
                 }
                 else
                 {
-                    m_DestStoreName = m_SplitFileConst + threadPoolYearlyData.StartYear.ToString() + "-" + threadPoolYearlyData.EndYear.ToString();
+                    m_DestStoreName = m_SplitFilePrefix + threadPoolYearlyData.StartYear.ToString() + "-" + threadPoolYearlyData.EndYear.ToString();
                     strPSTName = threadPoolYearlyData.StartYear.ToString() + "-" + threadPoolYearlyData.EndYear.ToString() + ".pst";
                 }
-                 m_DestPSTPath = m_DestPSTPath + "\\"+ m_SplitFileConst + strPSTName;
+                 m_DestPSTPath = m_DestPSTPath + "\\"+ m_SplitFilePrefix + strPSTName;
                  m_RdoDestSession = new RDOSession();
                  if (bUnicode)
                  {

@@ -2294,9 +2294,9 @@ namespace MergeSplit
                     && (rdoMail.MessageClass != "IPM.Contact"))
                 {
                     saveItemPath = Application.StartupPath + "\\import.msg";
-                    rdoMail.SaveAs(saveItemPath, 3);
+                    rdoMail.SaveAs(saveItemPath, rdoSaveAsType.olMSG);
                     objImportMail = objDestFolder.Items.Add(objDestFolder.DefaultItemType);
-                    objImportMail.Import(saveItemPath, 3);
+                    objImportMail.Import(saveItemPath, rdoSaveAsType.olMSG);
                     objImportMail.Save();
 
 
@@ -2313,7 +2313,7 @@ namespace MergeSplit
         }
 
         /// <summary>
-        /// Queryx generation for Redemption
+        /// Query generation for Redemption
         /// </summary>
         /// <returns>query string as eays.also have mail,task,contact,calendar ,inbox </returns>
         private string createQuery()
